@@ -1038,7 +1038,7 @@ namespace ConnectionsInsight
         {
             try
             {
-                System.ServiceProcess.ServiceController axedaAgentService = new System.ServiceProcess.ServiceController("AxedaGatewayDynamic");
+                ServiceController axedaAgentService = new ServiceController("AxedaGatewayDynamic");
                 if (axedaAgentService.Status == ServiceControllerStatus.Running)
                     return;
                 if (axedaAgentService.Status != ServiceControllerStatus.StartPending)
@@ -1059,7 +1059,7 @@ namespace ConnectionsInsight
         {
             try
             {
-                System.ServiceProcess.ServiceController axedaAgentService = new System.ServiceProcess.ServiceController("AxedaGatewayDynamic");
+                ServiceController axedaAgentService = new ServiceController("AxedaGatewayDynamic");
                 if (axedaAgentService.Status == ServiceControllerStatus.Stopped)
                     return;
                 if (axedaAgentService.Status != ServiceControllerStatus.StopPending)
@@ -1215,8 +1215,8 @@ namespace ConnectionsInsight
         {
             try
             {
-                System.ServiceProcess.ServiceController[] services = System.ServiceProcess.ServiceController.GetServices();
-                foreach (System.ServiceProcess.ServiceController service in services)
+                ServiceController[] services = ServiceController.GetServices();
+                foreach (ServiceController service in services)
                 {
                     if (service.ServiceName == "AcquityLog")
                     {
