@@ -9,8 +9,6 @@ using System.Threading;
 using Microsoft.Win32;
 using System.Xml;
 using System.ServiceProcess;
-using Xceed.FileSystem;
-using Xceed.Zip;
 
 namespace ConnectionsInsight
 {

@@ -15,8 +15,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using WDHCPServerSvcLib;
-using Xceed.FileSystem;
-using Xceed.Zip;
 using System.Security.Cryptography.X509Certificates;
 
 namespace ConnectionsInsight
@@ -696,7 +694,7 @@ namespace ConnectionsInsight
 		{
 			try
 			{
-				RegistryKey settingsKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\ExampleVendor\Connections INSIGHT\Settings");
+				RegistryKey settingsKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Waters\Connections INSIGHT\Settings");
 				// A missing key leaves every setting at its current value, which is the first-run
 				// case.
 				if (settingsKey == null)
