@@ -65,10 +65,9 @@ namespace ConnectionsInsight
             RegisterService("AxedaGatewayDynamic", "Remote agent", false);
             RegisterService("AcquityLog", "Instrument log", true);
 
+            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Waters\Connections INSIGHT\Settings", false);
             if (withSettings)
                 SaveSampleSettings();
-            else
-                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Waters\Connections INSIGHT\Settings", false);
             return bin;
         }
 
@@ -82,7 +81,7 @@ namespace ConnectionsInsight
             }
         }
 
-        private static void RegisterService(string name, string displayName, bool running)
+        public static void RegisterService(string name, string displayName, bool running)
         {
             using (Installer installer = new Installer())
             {
@@ -98,17 +97,24 @@ namespace ConnectionsInsight
         {
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Waters\Connections INSIGHT\Settings"))
             {
+                // Every value the client saves, as it saves them.
                 string[,] values =
                 {
                     { "ID", "5A1E0000-0000-4000-8000-000000000001" }, { "Company", "Example Labs" },
                     { "Address1", "1 Main Street" }, { "Address2", "" }, { "City", "Springfield" },
-                    { "State", "MA" }, { "PostalCode", "01101" }, { "Country", "1033" },
-                    { "CountryAbbreviation", "US" }, { "CountryNameEnglish", "United States" },
-                    { "Room", "Lab 2" }, { "PrimaryContactFirstName", "Pat" }, { "PrimaryContactLastName", "Lee" },
+                    { "State", "MA" }, { "PostalCode", "01101" }, { "Country", "1033" }, { "Room", "Lab 2" },
+                    { "PrimaryContactFirstName", "Pat" }, { "PrimaryContactLastName", "Lee" },
                     { "PrimaryContactTitle", "Lab manager" }, { "PrimaryContactPhoneNumber", "555-0100" },
                     { "PrimaryContactEmailAddress", "pat.lee@example.com" },
-                    { "AutomaticallyEndIAssistSessions", "False" }, { "UseProxyServer", "False" },
-                    { "Notes", "" }, { "Modified", "False" },
+                    { "SecondaryContactFirstName", "" }, { "SecondaryContactLastName", "" },
+                    { "SecondaryContactTitle", "" }, { "SecondaryContactPhoneNumber", "" },
+                    { "SecondaryContactEmailAddress", "" }, { "ServiceContactFirstName", "" },
+                    { "ServiceContactLastName", "" }, { "ServiceContactTitle", "" },
+                    { "ServiceContactPhoneNumber", "" }, { "ServiceContactEmailAddress", "" },
+                    { "AutomaticallyEndIAssistSessions", "False" }, { "IAssistSessionsTimeout", "" },
+                    { "UseProxyServer", "False" }, { "IPAddress", "" }, { "Port", "" }, { "Username", "" },
+                    { "Password", "" }, { "Notes", "" }, { "CountryAbbreviation", "US" },
+                    { "CountryNameEnglish", "United States" }, { "Modified", "False" },
                 };
                 for (int i = 0; i < values.GetLength(0); i++)
                     key.SetValue(values[i, 0], values[i, 1]);
