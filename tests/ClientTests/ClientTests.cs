@@ -132,6 +132,7 @@ namespace ConnectionsInsight.Tests
                 "<MonitoredInstruments><Instrument><Name>Sample Manager</Name><SerialNumber>S67890</SerialNumber><System>LC-System-1</System></Instrument></MonitoredInstruments>");
             Call("UpdateMonitoring");
             Assert.Equal("Online", Field<Label>("statusLabel").Text);
+            Assert.Equal(Color.FromArgb(0, 160, 80), ((Bitmap)Field<PictureBox>("statusPictureBox").Image).GetPixel(5, 5));
             ListView list = Field<ListView>("monitoredInstrumentsListView");
             Assert.Equal(new[] { "B12345|", "S67890|LC-System-1" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + "|" + i.SubItems[2].Text));
             Call("monitoredInstrumentsListView_ColumnClick", list, new ColumnClickEventArgs(1));
