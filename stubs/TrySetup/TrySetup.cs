@@ -1,8 +1,8 @@
 // Lays down, for a try, the host settings and files that the vendor's installation would: the
 // registry values HKLM\SOFTWARE\Waters\Instruments HTMLDirectory and Temp, the folders, the agent's
-// three XML files, instrument data and a fresh alarm.txt, the DHCP stand-in's instrument list, the
-// host services registered with the service-manager stand-in and, unless --first-run is given, a
-// sample site's saved settings.
+// three XML files, the remote-desktop agent's AxedaDesktop.ini, instrument data and a fresh
+// alarm.txt, the DHCP stand-in's instrument list, the host services registered with the
+// service-manager stand-in and, unless --first-run is given, a sample site's saved settings.
 using System;
 using System.Collections;
 using System.Configuration.Install;
@@ -51,6 +51,7 @@ namespace ConnectionsInsight
 
             foreach (string name in new[] { "xGateDynamic.xml", "ConnectionsInsightConfiguration.xml", "WatersRuntimeConfig.xml" })
                 File.Copy(Path.Combine(host, name), Path.Combine(bin, name), true);
+            File.Copy(Path.Combine(host, "AxedaDesktop.ini"), Path.Combine(bin, "AxedaDesktop.ini"), true);
             File.Copy(Path.Combine(host, "EthernetInstruments.xml"), Path.Combine(html, "EthernetInstruments.xml"), true);
             File.Copy(Path.Combine(host, "alarm.txt"), Path.Combine(root, "Log", "alarm.txt"), true);
             File.SetLastWriteTime(Path.Combine(root, "Log", "alarm.txt"), DateTime.Now);
@@ -64,6 +65,7 @@ namespace ConnectionsInsight
 
             RegisterService("AxedaGatewayDynamic", "Remote agent", false);
             RegisterService("AcquityLog", "Instrument log", true);
+            RegisterService("AxedaDesktop", "Remote desktop agent", false);
 
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Waters\Connections INSIGHT\Settings", false);
             if (withSettings)
