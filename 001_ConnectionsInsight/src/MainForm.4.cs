@@ -122,7 +122,6 @@ namespace ConnectionsInsight
 				sessionPasswordValueLabel.Hide();
 				includeFileCheckBox_CheckedChanged(null, null);
 				primaryContactRadioButton.Checked = true;
-				primaryContactRadioButton_CheckedChanged(null, null);
 				ShowSettingsGroup(locationSettingsRadioButton);
 				SetStateToOffline();
 
