@@ -205,6 +205,8 @@ namespace ConnectionsInsight.Tests
             Assert.Equal("Event 1004", events[0]);
             Assert.Equal("Event 5", events[999]);
             Assert.Equal(2000, File.ReadAllLines(StartupFile("Log.txt")).Length);
+            Call("UpdatePrinting");
+            Assert.False(Field<Button>("printButton").Enabled);
 
             int pages = 0;
             using (Bitmap bitmap = new Bitmap(850, 1100))
@@ -224,9 +226,17 @@ namespace ConnectionsInsight.Tests
         }
 
         [Fact]
-        public void TheTrayExitEndsTheProgramWithTheUpdateThreadStopped()
+        public void ClosingHidesToTheTrayAndTheTrayExitEndsTheProgram()
         {
             Open();
+            Click("settingsToolStripMenuItem_Click");
+            form.Close();
+            Assert.False(form.Visible);
+            Assert.False(form.IsDisposed);
+            Click("openToolStripMenuItem_Click");
+            Assert.True(form.Visible);
+            Assert.Same(Field<object>("statusTabPage"), Field<Crownwood.DotNetMagic.Controls.TabControl>("mainTabControl").SelectedTab);
+
             Click("exitToolStripMenuItem_Click");
             Assert.True(Field<bool>("exiting"));
             Assert.False(Field<System.Threading.Thread>("updateThread").IsAlive);
