@@ -1,12 +1,17 @@
 // Stand-in for the Windows service manager, whose ServiceController, ServiceInstaller and
 // ServiceProcessInstaller Mono does not implement, with the Installer they need. Declared in
 // namespace ConnectionsInsight so that the programs' unqualified names bind to it in this build. A service is a registry key under
-// HKLM\SYSTEM\CurrentControlSet\Services\<name>, as Windows keeps it, and the stand-in records its
-// status there in the value Status; it starts no process. Mono keeps key names in lower case, so the
-// name as registered is kept in the value ServiceName.
+// HKLM\SYSTEM\CurrentControlSet\Services\<name>, as Windows keeps it. A service installed with a
+// program (its ImagePath) runs for real under mono-service, with the lock file /tmp/<name>.lock
+// holding its process id; for the host's services without one the stand-in records their status in
+// the value Status. Mono keeps key names in lower case, so the name as registered is kept in the
+// value ServiceName.
 using System;
 using System.Collections;
 using System.Configuration.Install;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.InteropServices;
 using System.ServiceProcess;
 using System.Threading;
 using Microsoft.Win32;
@@ -28,8 +33,44 @@ namespace ConnectionsInsight
         {
             get
             {
+                if (ImagePath != null)
+                    return ProcessId() != 0 ? ServiceControllerStatus.Running : ServiceControllerStatus.Stopped;
                 using (RegistryKey key = OpenServiceKey(false))
                     return (ServiceControllerStatus)Enum.Parse(typeof(ServiceControllerStatus), (string)key.GetValue("Status", "Stopped"));
+            }
+        }
+
+        private string ImagePath
+        {
+            get
+            {
+                using (RegistryKey key = OpenServiceKey(false))
+                    return (string)key.GetValue("ImagePath");
+            }
+        }
+
+        private string LockFilePath
+        {
+            get { return "/tmp/" + ServiceName + ".lock"; }
+        }
+
+        [DllImport("libc")]
+        internal static extern int kill(int pid, int signal);
+
+        internal const int SIGTERM = 15;
+
+        /// <summary>The id of the live process that the lock file names, or 0.</summary>
+        private int ProcessId()
+        {
+            try
+            {
+                int pid = int.Parse(File.ReadAllText(LockFilePath));
+                string stat = File.ReadAllText("/proc/" + pid + "/stat");
+                return stat[stat.LastIndexOf(')') + 2] != 'Z' ? pid : 0;
+            }
+            catch (Exception exception) when (exception is IOException || exception is FormatException)
+            {
+                return 0;
             }
         }
 
@@ -47,14 +88,30 @@ namespace ConnectionsInsight
         {
             if (Status != ServiceControllerStatus.Stopped)
                 throw new InvalidOperationException("Cannot start service " + ServiceName + ": an instance of it is already running.");
-            SetStatus(ServiceControllerStatus.Running);
+            string imagePath = ImagePath;
+            if (imagePath == null)
+            {
+                SetStatus(ServiceControllerStatus.Running);
+                return;
+            }
+            // mono-service refuses to start while a lock file is left from a process that was killed.
+            File.Delete(LockFilePath);
+            ProcessStartInfo start = new ProcessStartInfo("mono-service", "-l:" + LockFilePath + " -m:" + ServiceName + " " + Path.GetFileName(imagePath));
+            start.UseShellExecute = false;
+            start.WorkingDirectory = Path.GetDirectoryName(imagePath);
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            start.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local";
+            Process.Start(start).Dispose();
         }
 
         public void Stop()
         {
             if (Status == ServiceControllerStatus.Stopped)
                 throw new InvalidOperationException("Cannot stop service " + ServiceName + ": it is not started.");
-            SetStatus(ServiceControllerStatus.Stopped);
+            if (ImagePath == null)
+                SetStatus(ServiceControllerStatus.Stopped);
+            else
+                kill(ProcessId(), SIGTERM);
         }
 
         public void WaitForStatus(ServiceControllerStatus desiredStatus, TimeSpan timeout)
@@ -109,8 +166,17 @@ namespace ConnectionsInsight
                 Uninstall(stateSaver);
                 return;
             }
+            // Windows' installutil names the installed assembly in the context; Mono's hands in none.
+            if (Context == null)
+            {
+                Context = new InstallContext();
+                Context.Parameters["assemblypath"] = GetType().Assembly.Location;
+            }
             foreach (System.Configuration.Install.Installer installer in Installers)
+            {
+                installer.Context = Context;
                 installer.Install(stateSaver);
+            }
         }
 
         public override void Uninstall(IDictionary savedState)
@@ -127,7 +193,7 @@ namespace ConnectionsInsight
 
     /// <summary>
     /// Install registers the service stopped, with the account of the ServiceProcessInstaller
-    /// beside it; Uninstall removes it.
+    /// beside it and the program that the context names; Uninstall removes it.
     /// </summary>
     public class ServiceInstaller : Installer
     {
@@ -150,12 +216,31 @@ namespace ConnectionsInsight
                 key.SetValue("ObjectName", account.ToString());
                 key.SetValue("Start", (int)StartType, RegistryValueKind.DWord);
                 key.SetValue("Status", ServiceControllerStatus.Stopped.ToString());
+                string imagePath = Context == null ? null : Context.Parameters["assemblypath"];
+                if (!string.IsNullOrEmpty(imagePath))
+                    key.SetValue("ImagePath", imagePath);
             }
         }
 
         public override void Uninstall(IDictionary savedState)
         {
             Registry.LocalMachine.DeleteSubKeyTree(ServiceController.ServicesKeyPath + @"\" + ServiceName);
+        }
+    }
+
+    /// <summary>
+    /// Stands in for the framework's ServiceBase under mono-service, where a service that stops
+    /// itself runs OnStop but its process lives on; Windows ends the process once its only service
+    /// has stopped. There Stop asks mono-service to stop the service, as the stop command does.
+    /// </summary>
+    public class ServiceBase : System.ServiceProcess.ServiceBase
+    {
+        public new void Stop()
+        {
+            if (Environment.GetCommandLineArgs()[0].EndsWith("mono-service.exe"))
+                ServiceController.kill(Process.GetCurrentProcess().Id, ServiceController.SIGTERM);
+            else
+                base.Stop();
         }
     }
 }

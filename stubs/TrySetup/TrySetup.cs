@@ -85,7 +85,8 @@ namespace ConnectionsInsight
 
         public static void RegisterService(string name, string displayName, bool running)
         {
-            using (Installer installer = new Installer())
+            // An empty context names no program: the host's services only have a recorded status.
+            using (Installer installer = new Installer { Context = new InstallContext() })
             {
                 installer.Installers.Add(new ServiceProcessInstaller { Account = ServiceAccount.LocalSystem });
                 installer.Installers.Add(new ServiceInstaller { ServiceName = name, DisplayName = displayName, StartType = ServiceStartMode.Automatic });

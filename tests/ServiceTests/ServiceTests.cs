@@ -54,7 +54,13 @@ namespace ConnectionsInsight.Tests
 
         static string LastEvent()
         {
-            return new EventLog("Application").Entries.Cast<EventLogEntry>().Last().Message;
+            return LastEvents(1)[0];
+        }
+
+        static string[] LastEvents(int count)
+        {
+            EventLogEntry[] entries = new EventLog("Application").Entries.Cast<EventLogEntry>().ToArray();
+            return entries.Skip(entries.Length - count).Select(e => e.Message).ToArray();
         }
 
         static ServiceControllerStatus Status(string name)
@@ -67,6 +73,11 @@ namespace ConnectionsInsight.Tests
             XmlDocument document = new XmlDocument();
             document.Load(Path.Combine(bin, name));
             return document;
+        }
+
+        static XmlNode Entry(XmlDocument status, string serialNumber)
+        {
+            return status.SelectSingleNode("/Log/GenericInstrument[Common/SerialNumber='" + serialNumber + "']");
         }
 
         string Html(string name)
@@ -108,9 +119,9 @@ namespace ConnectionsInsight.Tests
         {
             Start();
             Call("OnStop");
-            Assert.Equal("The Connections INSIGHT service stopped.", LastEvent());
             Call("OnShutdown");
-            Assert.Equal("The Connections INSIGHT service stopped.", LastEvent());
+            Assert.Equal(new[] { "The Connections INSIGHT service started.", "The Connections INSIGHT service stopped.", "The Connections INSIGHT service stopped." },
+                LastEvents(3));
         }
 
         [Fact]
@@ -120,19 +131,21 @@ namespace ConnectionsInsight.Tests
             Call("Main");
 
             XmlDocument status = LoadBin("InstrumentStatus.xml");
-            XmlNodeList entries = status.SelectNodes("/Log/GenericInstrument");
-            Assert.Equal(new[] { "B12345", "S67890", "5A1E0000-0000-4000-8000-000000000001" },
-                entries.Cast<XmlNode>().Select(n => n.SelectSingleNode("Common/SerialNumber").InnerText));
-            Assert.Equal("1.50", entries[0].SelectSingleNode("Config/FirmwareVersion").InnerText);
-            Assert.Equal("Idle", entries[0].SelectSingleNode("StatusDetail/State").InnerText);
-            Assert.Equal("10:15 [Error] [Service] Pump pressure above limit", entries[0].SelectSingleNode("MessageStrings/Message").InnerText);
-            Assert.Empty(entries[1].SelectNodes("MessageStrings/Message"));
-            Assert.Equal("CDSMessages", entries[2].SelectSingleNode("Common/ModuleName").InnerText);
-            Assert.Equal("10:17 [Error] [Service] Oven over temperature", entries[2].SelectSingleNode("MessageStrings/Message").InnerText);
+            // The instruments come in the order of a directory listing.
+            Assert.Equal(new[] { "5A1E0000-0000-4000-8000-000000000001", "B12345", "S67890" },
+                status.SelectNodes("/Log/GenericInstrument/Common/SerialNumber").Cast<XmlNode>().Select(n => n.InnerText).OrderBy(s => s));
+            XmlNode b12345 = Entry(status, "B12345");
+            Assert.Equal("1.50", b12345.SelectSingleNode("Config/FirmwareVersion").InnerText);
+            Assert.Equal("Idle", b12345.SelectSingleNode("StatusDetail/State").InnerText);
+            Assert.Equal("10:15 [Error] [Service] Pump pressure above limit", b12345.SelectSingleNode("MessageStrings/Message").InnerText);
+            Assert.Empty(Entry(status, "S67890").SelectNodes("MessageStrings/Message"));
+            XmlNode site = status.SelectSingleNode("/Log/GenericInstrument[last()]");
+            Assert.Equal("CDSMessages", site.SelectSingleNode("Common/ModuleName").InnerText);
+            Assert.Equal("10:17 [Error] [Service] Oven over temperature", site.SelectSingleNode("MessageStrings/Message").InnerText);
 
             XmlDocument monitored = LoadBin("MonitoredInstruments.xml");
             Assert.Equal(new[] { "Binary Solvent Manager", "Sample Manager" },
-                monitored.SelectNodes("//Instrument/Name").Cast<XmlNode>().Select(n => n.InnerText));
+                monitored.SelectNodes("//Instrument/Name").Cast<XmlNode>().Select(n => n.InnerText).OrderBy(n => n));
 
             Assert.False(File.Exists(Path.Combine(root, "Log", "alarm.txt")));
             Assert.False(File.Exists(Html("TUV-StatusDetail-LC-System-1-T11111.xml")));
@@ -186,11 +199,11 @@ namespace ConnectionsInsight.Tests
             Start();
             Call("Main");
 
-            XmlNodeList entries = LoadBin("InstrumentStatus.xml").SelectNodes("/Log/GenericInstrument");
+            XmlDocument status = LoadBin("InstrumentStatus.xml");
             Assert.Equal(new[] { "08:00 [ERROR] [Service] Leak detected", "08:04 [Error] [Service] Lamp failed" },
-                entries[0].SelectNodes("MessageStrings/Message").Cast<XmlNode>().Select(n => n.InnerText));
+                Entry(status, "B12345").SelectNodes("MessageStrings/Message").Cast<XmlNode>().Select(n => n.InnerText));
             Assert.Equal(new[] { "08:01 [error] [Service] Door open" },
-                entries[2].SelectNodes("MessageStrings/Message").Cast<XmlNode>().Select(n => n.InnerText));
+                status.SelectNodes("/Log/GenericInstrument[last()]/MessageStrings/Message").Cast<XmlNode>().Select(n => n.InnerText));
         }
 
         [Fact]
