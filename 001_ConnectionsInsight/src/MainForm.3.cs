@@ -158,9 +158,9 @@ namespace ConnectionsInsight
 
 				// update the iAssist session duration label
 				TimeSpan sessionDuration = DateTime.Now.Subtract(iAssistSessionStartDateTime);
-				// Example: 1 h 5 min 9 s shows as "01:05:09"; only the Hours component is shown,
-				// so whole days are not included.
-				sessionDurationValueLabel.Text = sessionDuration.Hours.ToString("00") + ":" + sessionDuration.Minutes.ToString("00") + ":" + sessionDuration.Seconds.ToString("00");
+				// Example: 1 h 5 min 9 s shows as "01:05:09"; whole days count in the hours, so
+				// 25 h 5 min shows as "25:05:00".
+				sessionDurationValueLabel.Text = ((int)sessionDuration.TotalHours).ToString("00") + ":" + sessionDuration.Minutes.ToString("00") + ":" + sessionDuration.Seconds.ToString("00");
 
 				// end the iAssist session as necessary
 				if (settingsAutomaticallyEndIAssistSessions == true && DateTime.Now > iAssistSessionEndDateTime)

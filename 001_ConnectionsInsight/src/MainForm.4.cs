@@ -121,6 +121,7 @@ namespace ConnectionsInsight
 				iAssistExplanationLabel.Text = Properties.Resources.ResourceManager.GetString("EnableIAssistExplanation");
 				sessionPasswordValueLabel.Hide();
 				includeFileCheckBox_CheckedChanged(null, null);
+				useProxyServerCheckBox_CheckedChanged(null, null);
 				primaryContactRadioButton.Checked = true;
 				ShowSettingsGroup(locationSettingsRadioButton);
 				SetStateToOffline();
@@ -198,6 +199,12 @@ namespace ConnectionsInsight
 		/// </summary>
 		private void Exit(Exception exception)
 		{
+			// The iHelp worker thread can get here too; the form is used on the UI thread only.
+			if (InvokeRequired)
+			{
+				Invoke(new VoidExceptionFunctionDelegate(Exit), exception);
+				return;
+			}
 			if (exiting)
 				return;
 			exiting = true;
@@ -205,6 +212,15 @@ namespace ConnectionsInsight
 			progressForm.Hide();
 			messageForm.Configure(MessageBoxIcon.Hand, Properties.Resources.ResourceManager.GetString("ErrorUnexpected"), exception.Message, MessageBoxButtons.OK);
 			messageForm.ShowCentered(this);
+			// The program ends once the main message loop is idle again, outside the update that
+			// the update thread may be waiting for (EndProgram waits for that thread) and outside
+			// any loop that pumps messages, which would swallow the request to quit.
+			Application.Idle += EndProgramWhenIdle;
+		}
+
+		private void EndProgramWhenIdle(object sender, EventArgs e)
+		{
+			Application.Idle -= EndProgramWhenIdle;
 			EndProgram();
 		}
 
@@ -588,8 +604,8 @@ namespace ConnectionsInsight
 		}
 
 		/// <summary>
-		/// Runs SaveIHelpDataThreadMain with the progress form; Cancel stops it and removes the
-		/// partial archive. Returns whether the archive was written.
+		/// Runs SaveIHelpDataThreadMain with the progress form; Cancel, or an error that ends the
+		/// program, stops it and removes the partial archive. Returns whether the archive was written.
 		/// </summary>
 		private bool SaveIHelpData()
 		{
@@ -602,7 +618,7 @@ namespace ConnectionsInsight
 			progressForm.SetProgressBarValue(0);
 			progressForm.SetCancelButtonVisibility(true);
 			progressForm.ShowCentered(this);
-			while (thread.IsAlive && !progressForm.CancelRequested)
+			while (thread.IsAlive && !progressForm.CancelRequested && !exiting)
 			{
 				progressForm.SetLabelText(iHelpZipFileGenerator.Status);
 				progressForm.IncrementProgressBarValue(1);
@@ -611,7 +627,7 @@ namespace ConnectionsInsight
 				Thread.Sleep(100);
 			}
 			progressForm.Hide();
-			if (!thread.IsAlive)
+			if (!thread.IsAlive && !exiting)
 				return true;
 			thread.Abort();
 			thread.Join();

@@ -661,6 +661,10 @@ namespace ConnectionsInsight
 					// registry and the in-memory settings stay the same.
 					CopySettingsFromSettingsTab();
 					SaveSettingsToRegistry();
+					// The iHelp tab shows the chosen saved contact as it now stands.
+					primaryContactRadioButton_CheckedChanged(null, null);
+					secondaryContactRadioButton_CheckedChanged(null, null);
+					serviceContactRadioButton_CheckedChanged(null, null);
 					AddEventToLog(Properties.Resources.ResourceManager.GetString("EventSettingsModified"));
 				}
 				

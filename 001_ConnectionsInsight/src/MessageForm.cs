@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace ConnectionsInsight
 {
     /// <summary>
-    /// The client's message box: an icon, a message, an optional second text and its buttons,
+    /// The client's message box: an icon, a message, an optional second text and an OK button,
     /// shown modal and centred on its owner.
     /// </summary>
     public class MessageForm : Form
@@ -29,45 +29,24 @@ namespace ConnectionsInsight
             secondLabel.SetBounds(60, 65, 345, 40);
             buttonPanel.SetBounds(10, 110, 400, 35);
             buttonPanel.FlowDirection = FlowDirection.RightToLeft;
+            Button okButton = new Button();
+            okButton.Text = DialogResult.OK.ToString();
+            okButton.DialogResult = DialogResult.OK;
+            buttonPanel.Controls.Add(okButton);
+            AcceptButton = okButton;
             Controls.AddRange(new Control[] { iconPictureBox, messageLabel, secondLabel, buttonPanel });
         }
 
         public void Configure(MessageBoxIcon icon, string message, string secondText, MessageBoxButtons buttons)
         {
-            switch (icon)
-            {
-                case MessageBoxIcon.Hand: iconPictureBox.Image = SystemIcons.Hand.ToBitmap(); break;
-                case MessageBoxIcon.Question: iconPictureBox.Image = SystemIcons.Question.ToBitmap(); break;
-                case MessageBoxIcon.Exclamation: iconPictureBox.Image = SystemIcons.Exclamation.ToBitmap(); break;
-                case MessageBoxIcon.Asterisk: iconPictureBox.Image = SystemIcons.Asterisk.ToBitmap(); break;
-                default: iconPictureBox.Image = null; break;
-            }
+            iconPictureBox.Image = (icon == MessageBoxIcon.Hand ? SystemIcons.Hand : SystemIcons.Asterisk).ToBitmap();
             messageLabel.Text = message;
             secondLabel.Text = secondText ?? "";
-            buttonPanel.Controls.Clear();
-            if (buttons == MessageBoxButtons.OKCancel)
-                AddButtons(DialogResult.Cancel, DialogResult.OK);
-            else if (buttons == MessageBoxButtons.YesNo)
-                AddButtons(DialogResult.No, DialogResult.Yes);
-            else
-                AddButtons(DialogResult.OK);
         }
 
-        private void AddButtons(params DialogResult[] results)
+        public void ShowCentered(IWin32Window owner)
         {
-            foreach (DialogResult result in results)
-            {
-                Button button = new Button();
-                button.Text = result.ToString();
-                button.DialogResult = result;
-                buttonPanel.Controls.Add(button);
-                AcceptButton = button;
-            }
-        }
-
-        public DialogResult ShowCentered(IWin32Window owner)
-        {
-            return ShowDialog(owner);
+            ShowDialog(owner);
         }
     }
 }

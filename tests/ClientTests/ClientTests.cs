@@ -158,10 +158,15 @@ namespace ConnectionsInsight.Tests
             Assert.False(Field<TextBox>("firstNameTextBox").ReadOnly);
             Field<RadioButton>("primaryContactRadioButton").Checked = true;
             Assert.Equal("Pat", Field<TextBox>("firstNameTextBox").Text);
+            Field<TextBox>("primaryFirstNameTextBox").Text = "Sam";
+            var answered = AnswerMessages();
+            Click("saveButton_Click");
+            answered();
+            Assert.Equal("Sam", Field<TextBox>("firstNameTextBox").Text);
 
             Field<CheckBox>("includeFileCheckBox").Checked = true;
             Field<TextBox>("includeFileTextBox").Text = Path.Combine(root, "missing.txt");
-            var answered = AnswerMessages();
+            answered = AnswerMessages();
             Click("submitIHelpRequestButton_Click");
             Assert.Single(answered());
             Assert.NotEqual("", Field<ErrorProvider>("descriptionErrorProvider").GetError(Field<TextBox>("descriptionTextBox")));
@@ -182,11 +187,11 @@ namespace ConnectionsInsight.Tests
                 Assert.Equal(new[] { "Request.txt", "Instruments.txt", "Computer.txt", "Config/BSM-Config-LC-System-0-B12345.xml", "Config/BSM-Config-LC-System-1-B12345.xml", "Config/SM-Config-LC-System-1-S67890.xml", "notes.txt" },
                     zip.Entries.Select(e => e.FullName).OrderBy(n => n.StartsWith("Config/") ? 3 : n == "notes.txt" ? 4 : n == "Request.txt" ? 0 : n == "Instruments.txt" ? 1 : 2).ThenBy(n => n));
                 string request = new StreamReader(zip.GetEntry("Request.txt").Open()).ReadToEnd();
-                Assert.Contains("First name: Pat", request);
+                Assert.Contains("First name: Sam", request);
                 Assert.EndsWith("The pump stops.", request);
                 Assert.StartsWith("Binary Solvent Manager\tB12345\tBSM\tLC1", new StreamReader(zip.GetEntry("Instruments.txt").Open()).ReadToEnd());
             }
-            Assert.Equal(new[] { "iHelp request submitted" }, LogEvents());
+            Assert.Equal(new[] { "iHelp request submitted", "Monitoring enabled", "Monitoring disabled", "Settings modified" }, LogEvents());
         }
 
         [Fact]
@@ -244,19 +249,25 @@ namespace ConnectionsInsight.Tests
         }
 
         [Fact]
-        public void AnUnexpectedErrorIsTracedShownAndEndsTheProgramOnce()
+        public void AnUnexpectedErrorIsTracedShownAndEndsTheProgramOnceWithinSeconds()
         {
             Open();
+            Click("monitoringButton_Click");
             var answered = AnswerMessages();
-            Call("Exit", new InvalidOperationException("disk gone"));
+            File.WriteAllText(StartupFile("MonitoredInstruments.xml"), "<MonitoredInstruments>");
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (Field<System.Threading.Thread>("updateThread").IsAlive && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Application.RaiseIdle(EventArgs.Empty);
+            }
+            Assert.True(DateTime.Now < end);
             Call("Exit", new InvalidOperationException("second"));
-            string[] messages = answered();
-            Assert.Single(messages);
-            Assert.Contains("disk gone", messages[0]);
+            Assert.Single(answered());
             string trace = File.ReadAllText(StartupFile("Trace.log"));
-            Assert.Contains("disk gone", trace);
+            Assert.Contains("XmlException", trace);
             Assert.DoesNotContain("second", trace);
-            Assert.False(Field<System.Threading.Thread>("updateThread").IsAlive);
+            Assert.False(Field<NotifyIcon>("notifyIcon").Visible);
         }
 
         [Fact]
