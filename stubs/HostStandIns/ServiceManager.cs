@@ -33,10 +33,12 @@ namespace ConnectionsInsight
         {
             get
             {
-                if (ImagePath != null)
-                    return ProcessId() != 0 ? ServiceControllerStatus.Running : ServiceControllerStatus.Stopped;
                 using (RegistryKey key = OpenServiceKey(false))
+                {
+                    if (key.GetValue("ImagePath") != null)
+                        return ProcessId() != 0 ? ServiceControllerStatus.Running : ServiceControllerStatus.Stopped;
                     return (ServiceControllerStatus)Enum.Parse(typeof(ServiceControllerStatus), (string)key.GetValue("Status", "Stopped"));
+                }
             }
         }
 
@@ -109,9 +111,15 @@ namespace ConnectionsInsight
             if (Status == ServiceControllerStatus.Stopped)
                 throw new InvalidOperationException("Cannot stop service " + ServiceName + ": it is not started.");
             if (ImagePath == null)
+            {
                 SetStatus(ServiceControllerStatus.Stopped);
-            else
-                kill(ProcessId(), SIGTERM);
+                return;
+            }
+            // The process may have ended since the check above; kill(0, ...) would signal this
+            // whole process group.
+            int pid = ProcessId();
+            if (pid != 0)
+                kill(pid, SIGTERM);
         }
 
         public void WaitForStatus(ServiceControllerStatus desiredStatus, TimeSpan timeout)
