@@ -9,6 +9,7 @@ using System.Threading;
 using Microsoft.Win32;
 using System.Xml;
 using System.ServiceProcess;
+using System.Security.Cryptography;
 
 namespace ConnectionsInsight
 {
@@ -174,6 +175,10 @@ private void SaveSettingsToRegistry()
             settingsId = Guid.NewGuid().ToString().ToUpper();
             idLabel.Text = string.Format(ConnectionsInsight.Properties.Resources.ResourceManager.GetString("ConnectionsInsightID"), settingsId);
         }
+        else
+        {
+            registryKey.Close();
+        }
 
         // CreateSubKey creates the key or opens the existing one for writing.
         registryKey = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Waters\Connections INSIGHT\Settings");
@@ -207,7 +212,7 @@ private void SaveSettingsToRegistry()
         registryKey.SetValue("IPAddress", settingsIpAddress);
         registryKey.SetValue("Port", settingsPort);
         registryKey.SetValue("Username", settingsUsername);
-        registryKey.SetValue("Password", settingsPassword);
+        registryKey.SetValue("Password", ProtectPassword(settingsPassword));
         registryKey.SetValue("Notes", settingsNotes);
         // The country abbreviation and English name are stored next to the code, both derived from
         // settingsCountry.
@@ -220,6 +225,22 @@ private void SaveSettingsToRegistry()
     {
     Exit(ex);
     }
+}
+
+/// <summary>
+/// The proxy password is stored encrypted for this computer (DPAPI), as Base64 text, so that the
+/// registry does not show it in plain text. An empty password stays empty.
+/// </summary>
+private static string ProtectPassword(string password)
+{
+    if (string.IsNullOrEmpty(password)) { return password; }
+    return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.LocalMachine));
+}
+
+private static string UnprotectPassword(string protectedPassword)
+{
+    if (string.IsNullOrEmpty(protectedPassword)) { return protectedPassword; }
+    return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(protectedPassword), null, DataProtectionScope.LocalMachine));
 }
 
 /// <summary>
@@ -763,6 +784,7 @@ private void notifyIconContextMenuStrip_Opening(object sender, System.ComponentM
             
             if (stringSizeF.Width > maxWidth) { maxWidth = stringSizeF.Width; }
         }
+        graphics.Dispose();
 
         // AutoSize is turned off so the width set on the next line is kept.
         notifyIconContextMenuStrip.AutoSize = false;

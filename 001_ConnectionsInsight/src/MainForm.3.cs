@@ -452,8 +452,18 @@ namespace ConnectionsInsight
 				// The same path string counts as equal without reading either file.
 				if (fileName1 == fileName2)
 					return true;
-				FileStream fileStream1 = new FileStream(fileName1, FileMode.Open);
-				FileStream fileStream2 = new FileStream(fileName2, FileMode.Open);
+				// Both files are only read, and another process may have them open.
+				FileStream fileStream1 = new FileStream(fileName1, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+				FileStream fileStream2;
+				try
+				{
+					fileStream2 = new FileStream(fileName2, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+				}
+				catch
+				{
+					fileStream1.Close();
+					throw;
+				}
 				// don't bother comparing the contents if there lengths differ
 				if (fileStream1.Length != fileStream2.Length)
 				{
@@ -491,7 +501,9 @@ namespace ConnectionsInsight
 				// check every second to see if the file is in use
 				try
 				{
-					fileStream = File.Open(fileName, FileMode.Open);
+					// Read access with no sharing is enough to see whether another process has the
+					// file open, also for a file that this user may read but not write.
+					fileStream = File.Open(fileName, FileMode.Open, FileAccess.Read);
 					// found it! break out of the for
 					break;
 				}

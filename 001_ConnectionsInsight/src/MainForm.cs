@@ -190,19 +190,27 @@ namespace ConnectionsInsight
 				}
 				// vncpwd.exe gets 30 polls of 100 ms, about three seconds, to finish before this
 				// is treated as a timeout.
+				// A helper that is still running then is ended before the timeout is reported.
 				if (!p.HasExited)
+				{
+					p.Kill();
+					p.Close();
 					throw new System.ServiceProcess.TimeoutException();
+				}
 				p.Close();
-				StreamReader reader = new StreamReader(temporaryFile);
-				String line = "";
-				line = reader.ReadLine();
-				// The first line read is discarded; only the second line is used.
-				line = reader.ReadLine();
-				// The second line of the output file holds the encoded password after a
-				// nine-character prefix; that prefix is cut off, the rest is upper-cased and "00"
-				// is appended. A file with fewer than two lines leaves line null and throws here.
-				encryptedAxedaDesktopPassword = line.Substring(9, line.Length - 9).ToUpper() + "00";
-				reader.Close();
+				// The reader is closed also when the output below cannot be read.
+				using (StreamReader reader = new StreamReader(temporaryFile))
+				{
+					String line = "";
+					line = reader.ReadLine();
+					// The first line read is discarded; only the second line is used.
+					line = reader.ReadLine();
+					// The second line of the output file holds the encoded password after a
+					// nine-character prefix; that prefix is cut off, the rest is upper-cased and "00"
+					// is appended. A file with fewer than two lines leaves line null and throws here.
+					encryptedAxedaDesktopPassword = line.Substring(9, line.Length - 9).ToUpper() + "00";
+					reader.Close();
+				}
 				File.Delete(temporaryFile);
 			}
 			catch (Exception ex)
@@ -287,10 +295,12 @@ namespace ConnectionsInsight
 			try
 			{
 				ServiceController sc = new ServiceController(axedaDesktopServiceName);
-				// An already running service is left untouched. Note that this early return skips
-				// sc.Close.
+				// An already running service is left untouched.
 				if (sc.Status == ServiceControllerStatus.Running)
+				{
+					sc.Close();
 					return;
+				}
 				else
 				{
 					// Start is only called when a start is not already pending; calling Start then
@@ -367,7 +377,10 @@ namespace ConnectionsInsight
 			{
 				ServiceController sc = new ServiceController(axedaDesktopServiceName);
 				if (sc.Status == ServiceControllerStatus.Stopped)
+				{
+					sc.Close();
 					return;
+				}
 				else
 				{
 					// Stop is only called when no stop is pending. The wait for the stopped state
@@ -738,7 +751,7 @@ namespace ConnectionsInsight
 				settingsIpAddress = (String)settingsKey.GetValue("IPAddress");
 				settingsPort = (String)settingsKey.GetValue("Port");
 				settingsUsername = (String)settingsKey.GetValue("Username");
-				settingsPassword = (String)settingsKey.GetValue("Password");
+				settingsPassword = UnprotectPassword((String)settingsKey.GetValue("Password"));
 				settingsNotes = (String)settingsKey.GetValue("Notes");
 				settingsKey.Close();
 			}

@@ -74,7 +74,8 @@ namespace ConnectionsInsight
         {
             // The outline is drawn by hand because the form has no border. Subtracting 1 keeps the
             // right and bottom edges visible.
-            e.Graphics.DrawRectangle(new Pen(Color.Teal), 0, 0, Size.Width - 1, Size.Height - 1);
+            using (Pen pen = new Pen(Color.Teal))
+                e.Graphics.DrawRectangle(pen, 0, 0, Size.Width - 1, Size.Height - 1);
         }
 
         private void okButton_Click(object sender, EventArgs e)

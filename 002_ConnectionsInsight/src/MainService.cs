@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Security.AccessControl;
+using System.Security.Cryptography;
 using System.Security.Principal;
 using System.ServiceProcess;
 using System.Text;
@@ -993,7 +994,7 @@ namespace ConnectionsInsight
                 settingsIpAddress = (string)registryKey.GetValue("IPAddress");
                 settingsPort = (string)registryKey.GetValue("Port");
                 settingsUsername = (string)registryKey.GetValue("Username");
-                settingsPassword = (string)registryKey.GetValue("Password");
+                settingsPassword = UnprotectPassword((string)registryKey.GetValue("Password"));
                 settingsNotes = (string)registryKey.GetValue("Notes");
                 settingsModified = Convert.ToBoolean((string)registryKey.GetValue("Modified"));
 
@@ -1007,6 +1008,17 @@ namespace ConnectionsInsight
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// The client stores the proxy password encrypted for this computer (DPAPI), as Base64
+        /// text. An empty password stays empty.
+        /// </summary>
+        private static string UnprotectPassword(string protectedPassword)
+        {
+            if (string.IsNullOrEmpty(protectedPassword))
+                return protectedPassword;
+            return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(protectedPassword), null, DataProtectionScope.LocalMachine));
         }
 
         /// <summary>

@@ -75,6 +75,19 @@ namespace ConnectionsInsight.Tests
             Assert.Equal("True", Setting("Modified"));
             Assert.Equal(ServiceControllerStatus.Running, Status("ConnectionsInsight"));
             Assert.Equal(new[] { "Monitoring enabled", "Monitoring disabled", "Settings modified" }, LogEvents());
+
+            // The proxy password is not kept in plain text, and is read back as typed.
+            Field<CheckBox>("useProxyServerCheckBox").Checked = true;
+            Field<TextBox>("ipAddressTextBox").Text = "10.0.0.8";
+            Field<TextBox>("portTextBox").Text = "8080";
+            Field<TextBox>("passwordTextBox").Text = "Proxy-Secret-7";
+            answered = AnswerMessages();
+            Click("saveButton_Click");
+            Assert.Equal(new[] { "The settings have been saved." }, answered());
+            Assert.DoesNotContain("Proxy-Secret-7", Setting("Password"));
+            Close();
+            Open();
+            Assert.Equal("Proxy-Secret-7", Field<TextBox>("passwordTextBox").Text);
         }
 
         [Fact]

@@ -3,7 +3,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Security.Cryptography;
 using System.ServiceProcess;
+using System.Text;
 using System.Xml;
 using Microsoft.Win32;
 using Xunit;
@@ -101,6 +103,19 @@ namespace ConnectionsInsight.Tests
             Assert.Equal("The Connections INSIGHT service started.", LastEvent());
             // An empty agent serial marks the settings as modified.
             Assert.Equal("True", Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Waters\Connections INSIGHT\Settings").GetValue("Modified"));
+        }
+
+        [Fact]
+        public void TheSavedProxyPasswordReachesTheAgentDecrypted()
+        {
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Waters\Connections INSIGHT\Settings", true))
+            {
+                key.SetValue("UseProxyServer", "True");
+                key.SetValue("Password", Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes("Proxy-Secret-7"), null, DataProtectionScope.LocalMachine)));
+            }
+            Start();
+
+            Assert.Equal("Proxy-Secret-7", LoadBin("WatersRuntimeConfig.xml").SelectSingleNode("//HTTP/Authentication/@password").Value);
         }
 
         [Fact]
