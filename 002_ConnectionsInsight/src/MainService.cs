@@ -63,6 +63,8 @@ namespace ConnectionsInsight
         private List<Instrument> instruments = new List<Instrument>();
         private string alarmTxtFilePath = "";
         private List<string> misfitAlarms = new List<string>();
+        // The length of the alarm file when the pass looked at it, which DeleteAlarmTxtFile removes.
+        private long alarmTxtFileLength = 0;
         private DateTime instrumentStatusXmlFileUpdateDateTime = DateTime.Now;
         private string temporaryInstrumentStatusXmlFilePath = "";
         private string instrumentStatusXmlFilePath = "";
@@ -271,12 +273,14 @@ namespace ConnectionsInsight
                 instrumentStatusXmlFileUpdateDateTime = DateTime.Now;
                 // The order here matters. The copy step repoints each instrument's paths to the
                 // temp folder, the XML is built from those stable copies, and the delete step
-                // removes whatever paths the instruments now hold. The alarm file is deleted only
-                // after its alarms have been written, so the same alarms are not sent twice.
+                // removes the copies that the instruments' paths now point to. The alarm file is
+                // deleted only after its alarms have been written, so the same alarms are not sent
+                // twice, and it is kept when the status file could not be written.
                 CopyStatusDetailAndConfigFilesToTempFolder();
-                CreateInstrumentStatusXmlFile();
+                bool instrumentStatusXmlFileCreated = CreateInstrumentStatusXmlFile();
                 DeleteStatusDetailAndConfigFilesInTempFolder();
-                DeleteAlarmTxtFile();
+                if (instrumentStatusXmlFileCreated)
+                    DeleteAlarmTxtFile();
             }
 
             CreateMonitoredInstrumentsXmlFile();
@@ -519,9 +523,11 @@ namespace ConnectionsInsight
             try
             {
                 misfitAlarms.Clear();
+                alarmTxtFileLength = 0;
 
                 if (File.Exists(alarmTxtFilePath) == false)
                     return;
+                alarmTxtFileLength = new FileInfo(alarmTxtFilePath).Length;
                 // An alarm file older than two minutes is treated as stale and ignored.
                 if (DateTime.Now.Subtract(File.GetLastWriteTime(alarmTxtFilePath)) > TimeSpan.FromMinutes(2.0))
                     return;
@@ -530,13 +536,15 @@ namespace ConnectionsInsight
                     return;
 
                 streamReader = new StreamReader(alarmTxtFilePath);
+                alarmTxtFileLength = streamReader.BaseStream.Length;
                 string line;
                 while ((line = streamReader.ReadLine()) != null)
                 {
                     if (line.Length == 0)
                         continue;
 
-                    string[] parts = line.Split(" ".ToCharArray());
+                    // Repeated spaces give no empty tokens.
+                    string[] parts = line.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                     // At least a timestamp, two names and one more token are needed.
                     if (parts.Length < 4)
                         continue;
@@ -579,8 +587,10 @@ namespace ConnectionsInsight
                     }
 
                     string alarmType = "";
-                    // The timestamp is a single token. If the two names use up all the tokens,
-                    // this index throws, and the catch ends reading for the rest of the file.
+                    // The timestamp is a single token. A line whose two names use up all the
+                    // tokens is skipped.
+                    if (i >= parts.Length)
+                        continue;
                     if (parts[i][0] == '[' && parts[i][parts[i].Length - 1] == ']')
                     {
                         alarmType = parts[i++];
@@ -596,7 +606,7 @@ namespace ConnectionsInsight
 
                     // An existing [Service] tag is dropped here because the rebuilt alarm always
                     // adds one.
-                    if (parts[i].ToUpper() == "[SERVICE]")
+                    if (i < parts.Length && parts[i].ToUpper() == "[SERVICE]")
                         i++;
 
                     string alarmMessage = "";
@@ -703,10 +713,12 @@ namespace ConnectionsInsight
         /// instruments are included, and each one repeats the site and contact data. The Config and
         /// StatusDetail contents are inserted as raw inner XML, without escaping, and are empty
         /// when a file cannot be read. A final CDS entry carries the alarms that matched no
-        /// instrument, and it is always written, even when there are none.
+        /// instrument, and it is always written, even when there are none. Returns whether the
+        /// status file is now in place.
         /// </summary>
-        private void CreateInstrumentStatusXmlFile()
+        private bool CreateInstrumentStatusXmlFile()
         {
+            XmlWriter writer = null;
             try
             {
                 XmlWriterSettings settings = new XmlWriterSettings();
@@ -715,7 +727,7 @@ namespace ConnectionsInsight
                 settings.Indent = true;
                 settings.IndentChars = "\t";
 
-                XmlWriter writer = XmlWriter.Create(temporaryInstrumentStatusXmlFilePath, settings);
+                writer = XmlWriter.Create(temporaryInstrumentStatusXmlFilePath, settings);
 
                 writer.WriteStartElement("Log");
 
@@ -803,20 +815,26 @@ namespace ConnectionsInsight
                 if (File.Exists(instrumentStatusXmlFilePath))
                 {
                     if (IsFileInUse(instrumentStatusXmlFilePath, 30))
-                        return;
+                        return false;
                     File.Delete(instrumentStatusXmlFilePath);
                 }
                 File.Move(temporaryInstrumentStatusXmlFilePath, instrumentStatusXmlFilePath);
+                return true;
             }
             catch (Exception exception)
             {
+                // A writer left open by a failed write would keep the temporary file locked.
+                if (writer != null)
+                    writer.Close();
                 WriteExceptionToEventLog(exception);
             }
+
+            return false;
         }
 
         /// <summary>
-        /// Deletes whatever paths the instruments hold. This relies on
-        /// CopyStatusDetailAndConfigFilesToTempFolder having repointed them to the temp folder.
+        /// Deletes the copies that CopyStatusDetailAndConfigFilesToTempFolder repointed the
+        /// instruments' paths to. A path that a failed copy left on the original file is skipped.
         /// </summary>
         private void DeleteStatusDetailAndConfigFilesInTempFolder()
         {
@@ -824,8 +842,10 @@ namespace ConnectionsInsight
             {
                 foreach(Instrument instrument in instruments)
                 {
-                    File.Delete(instrument.statusDetailFilePath);
-                    File.Delete(instrument.configFilePath);
+                    if (instrument.statusDetailFilePath.StartsWith(instrumentsTempFolderPath + @"\"))
+                        File.Delete(instrument.statusDetailFilePath);
+                    if (instrument.configFilePath.StartsWith(instrumentsTempFolderPath + @"\"))
+                        File.Delete(instrument.configFilePath);
                 }
             }
             catch (Exception exception)
@@ -841,9 +861,23 @@ namespace ConnectionsInsight
                 if (alarmTxtFileMutex.WaitOne(10 * 1000) == false)
                     return;
 
-                File.Delete(alarmTxtFilePath);
-
-                alarmTxtFileMutex.ReleaseMutex();
+                try
+                {
+                    if (File.Exists(alarmTxtFilePath))
+                    {
+                        // Only what was read is removed. Alarms appended since then are written
+                        // back for the next pass.
+                        byte[] alarmTxtFileBytes = File.ReadAllBytes(alarmTxtFilePath);
+                        File.Delete(alarmTxtFilePath);
+                        if (alarmTxtFileBytes.Length > alarmTxtFileLength)
+                            using (FileStream fileStream = new FileStream(alarmTxtFilePath, FileMode.Create))
+                                fileStream.Write(alarmTxtFileBytes, (int)alarmTxtFileLength, alarmTxtFileBytes.Length - (int)alarmTxtFileLength);
+                    }
+                }
+                finally
+                {
+                    alarmTxtFileMutex.ReleaseMutex();
+                }
             }
             catch (Exception exception)
             {
@@ -1288,12 +1322,16 @@ namespace ConnectionsInsight
         {
             try
             {
-                StreamReader streamReader = new StreamReader(fileName, Encoding.Default, true);
-                XmlTextReader reader = new XmlTextReader(streamReader);
-                reader.MoveToContent();
-                string innerXml = reader.ReadInnerXml();
-                reader.Close();
-                streamReader.Close();
+                string innerXml;
+                // The file is closed also when it holds malformed XML.
+                using (StreamReader streamReader = new StreamReader(fileName, Encoding.Default, true))
+                {
+                    XmlTextReader reader = new XmlTextReader(streamReader);
+                    reader.MoveToContent();
+                    innerXml = reader.ReadInnerXml();
+                    reader.Close();
+                    streamReader.Close();
+                }
 
                 byte[] bytes = Encoding.UTF8.GetBytes(innerXml);
                 string utf8String = Encoding.UTF8.GetString(bytes);

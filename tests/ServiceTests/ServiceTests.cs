@@ -171,6 +171,34 @@ namespace ConnectionsInsight.Tests
         }
 
         [Fact]
+        public void AFailedCopyKeepsTheOriginalsAndAFailedStatusFileKeepsTheAlarms()
+        {
+            // A temp copy held open by another process makes the copy over it fail; a control
+            // character in an alarm makes the status file fail.
+            File.AppendAllText(Path.Combine(root, "Log", "alarm.txt"), "10:18 (LC-System-1) (LC1) [Error] Bad \u0001 value\n");
+            using (new FileStream(Path.Combine(root, "Temp", "BSM-Config-LC-System-1-B12345.xml"), FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+            {
+                Start();
+                Call("Main");
+            }
+
+            Assert.True(File.Exists(Html("BSM-Config-LC-System-1-B12345.xml")));
+            Assert.Contains("Bad", File.ReadAllText(Path.Combine(root, "Log", "alarm.txt")));
+        }
+
+        [Fact]
+        public void AlarmsAppendedDuringAPassAreKeptForTheNext()
+        {
+            string alarmTxt = Path.Combine(root, "Log", "alarm.txt");
+            Start();
+            Call("UpdateInstrumentsListFromAlarmTxtFile");
+            File.AppendAllText(alarmTxt, "10:19 (LC-System-1) (LC1) [Error] Late alarm\n");
+            Call("DeleteAlarmTxtFile");
+
+            Assert.Equal(new[] { "10:19 (LC-System-1) (LC1) [Error] Late alarm" }, File.ReadAllLines(alarmTxt));
+        }
+
+        [Fact]
         public void APassWithoutSettingsStopsTheService()
         {
             TrySetup.Lay(root, false);
