@@ -1231,6 +1231,7 @@ namespace ConnectionsInsight
         /// </summary>
         private void SaveXmlDocumentToAxedaAgentCompatibleXmlFile(XmlDocument xmlDocument, string xmlFilePath)
         {
+            XmlWriter writer = null;
             try
             {
                 XmlWriterSettings settings = new XmlWriterSettings();
@@ -1239,7 +1240,7 @@ namespace ConnectionsInsight
                 settings.IndentChars = "\t";
                 settings.OmitXmlDeclaration = true;
 
-                XmlWriter writer = XmlWriter.Create(xmlFilePath, settings);
+                writer = XmlWriter.Create(xmlFilePath, settings);
 
                 xmlDocument.WriteTo(writer);
 
@@ -1248,6 +1249,9 @@ namespace ConnectionsInsight
             }
             catch (Exception exception)
             {
+                // A setting that cannot be written must not leave the agent's file locked.
+                if (writer != null)
+                    writer.Close();
                 WriteExceptionToEventLog(exception);
             }
         }
