@@ -608,33 +608,33 @@ private void HelpButton_Click(object sender, EventArgs e)
     {
         // The help file is looked up under a folder named after the current culture. Each tab's
         // help button opens its own topic in that file.
-        string connectiONSmartHelpFile = Application.StartupPath + @"\..\Help\" + culture + @"\ConnectionsINSIGHT.chm";
+        string helpFilePath = Application.StartupPath + @"\..\Help\" + culture + @"\ConnectionsINSIGHT.chm";
             
         // The topic is chosen by comparing the sender with each tab's button. A sender that
         // matches none of them opens nothing.
         if (sender == statusTabHelpButton)
         {
-            Help.ShowHelp(statusTabHelpButton, connectiONSmartHelpFile, HelpNavigator.Topic, "Connections_INSIGHT/Monitoring_Connections_INSIGHT_status.htm");
+            Help.ShowHelp(statusTabHelpButton, helpFilePath, HelpNavigator.Topic, "Connections_INSIGHT/Monitoring_Connections_INSIGHT_status.htm");
         }
         else if (sender == iHelpTabHelpButton)
         {
-            Help.ShowHelp(iHelpTabHelpButton, connectiONSmartHelpFile, HelpNavigator.Topic, "Connections_INSIGHT/Requesting_assistance_using_iHelp.htm");
+            Help.ShowHelp(iHelpTabHelpButton, helpFilePath, HelpNavigator.Topic, "Connections_INSIGHT/Requesting_assistance_using_iHelp.htm");
         }
         else if (sender == iAssistTabHelpButton)
         {
-            Help.ShowHelp(iAssistTabHelpButton, connectiONSmartHelpFile, HelpNavigator.Topic, "Connections_INSIGHT/Requesting_real-time_assistance_using_iAssist.htm");
+            Help.ShowHelp(iAssistTabHelpButton, helpFilePath, HelpNavigator.Topic, "Connections_INSIGHT/Requesting_real-time_assistance_using_iAssist.htm");
         }
         else if (sender == settingsTabHelpButton)
         {
-            Help.ShowHelp(settingsTabHelpButton, connectiONSmartHelpFile, HelpNavigator.Topic, "Connections_INSIGHT/Changing_Connections_INSIGHT_settings.htm");
+            Help.ShowHelp(settingsTabHelpButton, helpFilePath, HelpNavigator.Topic, "Connections_INSIGHT/Changing_Connections_INSIGHT_settings.htm");
         }
         else if (sender == logTabHelpButton)
         {
-            Help.ShowHelp(logTabHelpButton, connectiONSmartHelpFile, HelpNavigator.Topic, "Connections_INSIGHT/Reviewing_Connections_INSIGHT_software_events.htm");
+            Help.ShowHelp(logTabHelpButton, helpFilePath, HelpNavigator.Topic, "Connections_INSIGHT/Reviewing_Connections_INSIGHT_software_events.htm");
         }
         else if (sender == aboutTabHelpButton)
         {
-            Help.ShowHelp(aboutTabHelpButton, connectiONSmartHelpFile, HelpNavigator.Topic, "Connections_INSIGHT/Identifying_the_software_version.htm");
+            Help.ShowHelp(aboutTabHelpButton, helpFilePath, HelpNavigator.Topic, "Connections_INSIGHT/Identifying_the_software_version.htm");
         }
     }
     catch (Exception ex)

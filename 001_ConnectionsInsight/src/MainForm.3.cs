@@ -210,8 +210,8 @@ namespace ConnectionsInsight
 			// this call can be a little slow, so don't let it throw a fit if it fails
 			try
 			{
-				IEthernetScan waters = new EthernetScanClass();
-				string instrumentsXml = waters.GetFullInstrumentList();
+				IEthernetScan ethernetScan = new EthernetScanClass();
+				string instrumentsXml = ethernetScan.GetFullInstrumentList();
 				XmlDocument xmlDocument = new XmlDocument();
 				// With no resolver, external DTDs and entities are not fetched.
 				xmlDocument.XmlResolver = null;
@@ -406,10 +406,10 @@ namespace ConnectionsInsight
 			culture = "en"; // default to English, change to the proper culture as necessary
 
 			// open the Empower registry key
-			RegistryKey softwareKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Waters\Empower");
-			if (softwareKey != null)
+			RegistryKey empowerKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Waters\Empower");
+			if (empowerKey != null)
 			{
-				string setupVersion = (string)softwareKey.GetValue("SetupVersion");
+				string setupVersion = (string)empowerKey.GetValue("SetupVersion");
 				if (setupVersion != null)
 				{
 					// Only these suffixes change the culture; a missing key or value keeps "en".
@@ -422,7 +422,7 @@ namespace ConnectionsInsight
 					else if (setupVersion.EndsWith("-X"))
 						culture = "en-US";
 				}
-				softwareKey.Close();
+				empowerKey.Close();
 			}
 		}
 
