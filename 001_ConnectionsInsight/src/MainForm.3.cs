@@ -312,8 +312,8 @@ namespace ConnectionsInsight
 			// get a list of countries from all cultures, ignoring duplicates due to multiple languages on one country
 			foreach (CultureInfo cultureInfo in cultures)
 			{
-				// 127 is the invariant culture's LCID, which has no region.
-				if (cultureInfo.LCID == 127) continue; // don't include cultures that don't have a LCID
+				// The invariant culture has no region.
+				if (cultureInfo.LCID == CultureInfo.InvariantCulture.LCID) continue; // don't include cultures that don't have a LCID
 
 				RegionInfo regionInfo = new RegionInfo(cultureInfo.LCID);
 

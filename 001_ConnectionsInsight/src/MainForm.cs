@@ -45,7 +45,6 @@ namespace ConnectionsInsight
 				iHelpContents += descriptionLabel.Text + "\r\n";
 				iHelpContents += descriptionTextBox.Text;
 
-				instruments = null;
 				GetInstruments(out instruments);
 				
 				iHelpZipFileGenerator.GenerateIHelpZipFile(iHelpContents, instruments, includeComputerCheckBox.Checked, includeMethodCheckBox.Checked, includeFileCheckBox.Checked, includeFileTextBox.Text, iHelpZipFilePath);
@@ -201,8 +200,7 @@ namespace ConnectionsInsight
 				// The reader is closed also when the output below cannot be read.
 				using (StreamReader reader = new StreamReader(temporaryFile))
 				{
-					String line = "";
-					line = reader.ReadLine();
+					String line = reader.ReadLine();
 					// The first line read is discarded; only the second line is used.
 					line = reader.ReadLine();
 					// The second line of the output file holds the encoded password after a

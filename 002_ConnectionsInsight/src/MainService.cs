@@ -1338,9 +1338,7 @@ namespace ConnectionsInsight
                 }
 
                 byte[] bytes = Encoding.UTF8.GetBytes(innerXml);
-                string utf8String = Encoding.UTF8.GetString(bytes);
-
-                return utf8String;
+                return Encoding.UTF8.GetString(bytes);
             }
             catch (Exception)
             {
